@@ -1,0 +1,15 @@
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    /// <summary>
+    /// Marker attribute whose constructor stores nothing; only its presence on a method matters.
+    /// </summary>
+    public sealed class MonoPInvokeCallbackAttribute : Attribute
+    {
+        // Methods
+        public MonoPInvokeCallbackAttribute(Type type)
+        {
+        }
+    }
+}
