@@ -559,7 +559,7 @@ public class Complete_Level : MonoBehaviour {
                 gamemanager.car[27].GetComponent<BikeControl>().activeControl = true;
 
 
-                Invoke("Parking2", 2);
+                Invoke("Parking3", 2);
             }
 
 

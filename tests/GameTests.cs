@@ -203,13 +203,14 @@ public class GameTests
 		Assert.True(Shows("CompletePanel"));
 	}
 
-	[Fact]
-	public void Level13HandsOverFromBikeToBikeWithTheCarCameraOn()
+	[Theory]
+	[InlineData(13, 16, 21)]
+	[InlineData(15, 24, 25)]
+	public void Levels13And15HandOverFromBikeToBikeWithTheCarCameraOn(int level, int from, int first)
 	{
-		Play(13);
+		Play(level);
 		GameObject[] cars = Cars;
-		int from = 16;
-		foreach ((string point, int to, string next) in new[] { ("CarParkingPoint", 21, "parking2"), ("CarParkingPoint2", 22, "parking2a"), ("CarParkingPoint2a", 23, "parking3") })
+		foreach ((string point, int to, string next) in new[] { ("CarParkingPoint", first, "parking2"), ("CarParkingPoint2", first + 1, "parking2a"), ("CarParkingPoint2a", first + 2, "parking3") })
 		{
 			Reach(point);
 			Assert.False(cars[from].GetComponent<BikeControl>().activeControl);
