@@ -7,7 +7,6 @@ namespace UnityEngine.Advertisements
     /// </summary>
     public sealed class MonoPInvokeCallbackAttribute : Attribute
     {
-        // Methods
         public MonoPInvokeCallbackAttribute(Type type)
         {
         }
