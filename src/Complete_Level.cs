@@ -187,7 +187,7 @@ public class Complete_Level : MonoBehaviour {
 
                 // The camera component is stored before it is disabled. Its playerCar can still be
                 // set afterwards.
-                RCCCarCamera played = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCCCarCamera>();
+                RCCCarCamera carCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCCCarCamera>();
 
                 GameObject cam = GameObject.Find("RCCMainCamera");
                 cam.GetComponent<RCCCarCamera>().enabled = false;
@@ -196,7 +196,7 @@ public class Complete_Level : MonoBehaviour {
 
 
 
-                played.playerCar = gamemanager.car[3].transform;
+                carCamera.playerCar = gamemanager.car[3].transform;
 
 
 
